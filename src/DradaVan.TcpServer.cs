@@ -73,7 +73,7 @@ namespace DradaVan
         /// </summary>
         private void Dispatch(string line)
         {
-            EventInfo info = typeof(DradaVan).GetEvent(line.Split(' ')[0]);
+            EventInfo info = typeof(DradaVan).GetEvent(line.Split(' ', 2)[0]);
             if (info == null)
                 return;
             Delegate handler = (Delegate)typeof(DradaVan).GetField(info.Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(this);
