@@ -37,13 +37,13 @@ namespace DradaVan
         {
             try
             {
-                clientScoket = myListener.EndAcceptSocket(ar);
+                clientSocket = myListener.EndAcceptSocket(ar);
             }
             catch (Exception e) when (e is SocketException || e is ObjectDisposedException)
             {
                 return; // 监听已停止
             }
-            remoteTcpServerIP = ((IPEndPoint)clientScoket.RemoteEndPoint).Address.ToString();
+            remoteTcpServerIP = ((IPEndPoint)clientSocket.RemoteEndPoint).Address.ToString();
             isConn = true;
             thread_Client = new Thread(ReceiveReports) { IsBackground = true };
             thread_Client.Start();
@@ -55,7 +55,7 @@ namespace DradaVan
         {
             try
             {
-                using StreamReader reader = new StreamReader(new NetworkStream(clientScoket, true));
+                using StreamReader reader = new StreamReader(new NetworkStream(clientSocket, true));
                 string line;
                 while ((line = reader.ReadLine()) != null)
                     Dispatch(line);
@@ -119,7 +119,7 @@ namespace DradaVan
         public void Dispose()
         {
             myListener?.Stop();
-            clientScoket?.Close();
+            clientSocket?.Close();
             isConn = false;
             timeoutObject?.Dispose();
         }

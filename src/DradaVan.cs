@@ -504,7 +504,7 @@ namespace DradaVan
         /// <summary>
         /// This single field can hold only one client socket at a time.
         /// </summary>
-        private Socket clientScoket; // 客户端套接字
+        private Socket clientSocket; // 客户端套接字
         /// <summary>
         /// Kept as a string. It is empty or null until a client has connected, so any code that
         /// reads it should expect that.
