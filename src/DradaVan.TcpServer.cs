@@ -12,7 +12,7 @@ namespace DradaVan
 {
     public partial class DradaVan : IDisposable
     {
-        #region /*-----TCPSever----*/
+        #region /*-----TCPServer----*/
         /// <summary>
         /// 在端口8889上等待激光器连接，最多等待timeout毫秒，返回是否已连接。
         /// 端口已被占用时抛出SocketException。

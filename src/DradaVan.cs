@@ -483,7 +483,7 @@ namespace DradaVan
         /// </summary>
         public static bool isRQ_Test=false;
 
-        #region /*-----TCPSever----*/
+        #region /*-----TCPServer----*/
         /// <summary>
         /// The port is a compile-time constant, so changing it means rebuilding. Only one listener
         /// per process can bind a given address and port. A second instance, or another program
