@@ -212,7 +212,7 @@ namespace DradaVan
         public event dReceive_Double CallBack_Drive3_43V; // Drive3功率回调。
         public event dReceive_Double CallBack_Drive4_43V; // Drive4功率回调。
         public event dReceive_Double CallBack_Power_W; // 功率平均。
-        public event dReceive_WBT CallBack_CouplerT; // luma ducer温度回调
+        public event dReceive_WBT CallBack_CouplerT; // CouplerT温度回调
         public event dReceive_Double CallBack_BoxT; // 箱体温度回调。
         public event dReceive_Double CallBack_BoxH; // 箱体湿度回调。
         public event dReceive_WBT CallBack_CPST1; // CPS1温度回调。
